@@ -1,0 +1,11 @@
+using UnityEngine;
+using SplineUtilities;
+
+/// <summary>
+/// Empty component with no fields or behaviour.
+/// </summary>
+public class Player_Pos : MonoBehaviour
+{
+   
+    
+}
