@@ -28,6 +28,8 @@ namespace UnityEngine
         public string channel = "none";
         public int age = 18, status;
         public bool reward, order, adProj;
+        /// <summary>Whether the player watches an ad to its end; only a test sets it false.</summary>
+        public bool watched = true;
 
         public int getStatus() => status;
         public bool getAdProj() => adProj;
@@ -41,11 +43,11 @@ namespace UnityEngine
         public void changeState(int state) => Console.WriteLine("activity: state " + state);
         public void showTip(string tip) => Console.WriteLine("activity: tip " + tip);
 
-        /// <summary>The ad plays to its end and the SDK sends RewardSuccess to the game, as after a watched ad.</summary>
+        /// <summary>The ad plays; once it was watched to its end the SDK sends RewardSuccess to the game.</summary>
         public void openVideo()
         {
-            Console.WriteLine("activity: the ad plays to its end");
-            GameObject.Find("RewardNode")?.SendMessage("RewardSuccess");
+            Console.WriteLine(watched ? "activity: the ad plays to its end" : "activity: the ad was closed early");
+            if (watched) GameObject.Find("RewardNode")?.SendMessage("RewardSuccess");
         }
 
         /// <summary>No payment is taken here: nothing is sent back.</summary>
