@@ -79,7 +79,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float f) => new Vector3(a.x * f, a.y * f, a.z * f);
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
         public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion
@@ -103,7 +102,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { Delete, Escape, Return, Space }
+    public enum KeyCode { Delete }
 
     public static class Input
     {
@@ -124,7 +123,7 @@ namespace UnityEngine
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type) => open = new TouchScreenKeyboard { text = text };
     }
 
-    public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, Android }
+    public enum RuntimePlatform { LinuxPlayer, Android }
 
     public static class Application
     {
@@ -144,7 +143,7 @@ namespace UnityEngine
     public static class Screen { public static int sleepTimeout = SleepTimeout.SystemSetting; }
     public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 
-    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+    public enum WrapMode { Once = 1, Clamp = 1, Loop = 2, PingPong = 4 }
 
     public interface ICanvasRaycastFilter
     {
