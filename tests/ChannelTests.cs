@@ -43,8 +43,11 @@ public class ChannelTests : Play
     }
 
     [Fact]
-    public void ChannelActionsOnTheDesktop()
+    public void ChannelActionsInTestModeAndOnTheDesktop()
     {
+        Start();
+        Do("click EXIT");
+        Assert.True(Application.quitRequested);
         Start("test=false channel=oppo order=true", "wait 3.1");
         Assert.Contains("激励回调成功", Do("click REWARD"));
         Assert.Contains("计费回调成功", Do("click ORDER"));
