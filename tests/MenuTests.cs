@@ -152,14 +152,14 @@ public class MenuTests : Play
     public void RateUsOnEveryThirdOpening()
     {
         Start();
-        string reopen = "click Play\nwait 1\nclick CountryBack";
-        for (int i = 0; i < 2; i++) Do(reopen.Split('\n'));
+        string[] reopen = { "click Play", "wait 1", "click CountryBack" };
+        for (int i = 0; i < 2; i++) Do(reopen);
         Assert.False(Active("RateUs"));
-        Do(reopen.Split('\n'));
+        Do(reopen);
         Assert.True(Active("RateUs"));
         Assert.Contains("OpenURL", Do("click RateMe"));
         Assert.False(Active("RateUs"));
-        for (int i = 0; i < 3; i++) Do(reopen.Split('\n'));
+        for (int i = 0; i < 3; i++) Do(reopen);
         Do("click Later");
         Assert.False(Active("RateUs"));
     }
