@@ -37,14 +37,17 @@ public class Constant : MonoBehaviour
         }
     }
 
+    AndroidJavaObject jo;
+
     /// <summary>
-    /// Looks up the current Unity activity on every call; the named Java methods must exist on that
-    /// activity.
+    /// Looks up the current Unity activity on the first call and keeps it; the named Java methods
+    /// must exist on that activity.
     /// </summary>
     public AndroidJavaObject getAndroidJo()
     {
-        AndroidJavaClass jcs = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jcs.GetStatic<AndroidJavaObject>("currentActivity");
+        if (jo == null)
+            using (AndroidJavaClass jcs = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                jo = jcs.GetStatic<AndroidJavaObject>("currentActivity");
 
 
         return jo;

@@ -321,6 +321,7 @@ public class GuiController : MonoBehaviour
                 GamePlayPanel.SetActive (true);
                 PausePanel.SetActive (false);
                 Time.timeScale = 1;
+                Constant.instance.changeState(2);
 
             } else if (btnName == "Restart") {
                 Time.timeScale = 1;

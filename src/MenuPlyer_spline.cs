@@ -15,7 +15,7 @@ public class MenuPlyer_spline : MonoBehaviour
     void FixedUpdate()
     {
        
-        passedTime += Time.smoothDeltaTime * speed;
+        passedTime += Time.deltaTime * speed;
         float wrapValue = SplineUtils.WrapValue(passedTime + offSet,0,1, wrapMode);
         transform.rotation = spline.GetOrientationOnSpline(SplineUtils.WrapValue(passedTime + rotationOffset,0,1,wrapMode));
         // Shifts the object sideways by half the spline's custom value at that point, against its

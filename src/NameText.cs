@@ -35,8 +35,8 @@ public class NameText : MonoBehaviour {
             } 
             PlayerPrefs.SetString("PlayerName",keyboard.text); 
             guiflag = false; 
-            PlayerPrefs.SetString("PlayerName",Text); 
             Text = keyboard.text; 
+            PlayerPrefs.SetString("PlayerName",Text); 
         } 
     }
 }

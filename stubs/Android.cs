@@ -5,8 +5,10 @@ using System;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
+        /// <summary>Releases the Java reference; here there is none.</summary>
+        public void Dispose() { }
         /// <summary>Calls the Java method of that name; here, this object's own public method.</summary>
         public void Call(string methodName, params object[] args) => GetType().GetMethod(methodName).Invoke(this, args);
         public T Call<T>(string methodName, params object[] args) => (T)GetType().GetMethod(methodName).Invoke(this, args);

@@ -170,6 +170,7 @@ public class MenuTests : Play
         Start();
         Do("type Ann");
         Assert.Equal("Ann", NameText.Text);
+        Assert.Equal("Ann", PlayerPrefs.GetString("PlayerName"));
         FreeStyle();
         Do("click Pause", "click Menu", "wait 0.1");
         Assert.Equal("Ann", PlayerPrefs.GetString("PlayerName"));

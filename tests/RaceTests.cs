@@ -128,7 +128,7 @@ public class RaceTests : Play
     [Fact]
     public void PauseFreezesAndPanelsNavigate()
     {
-        Start();
+        Start("test=false channel=none android");
         FreeStyle();
         Do("click Pause");
         float clock = BombDisposeTimer.activationTime;
@@ -136,7 +136,7 @@ public class RaceTests : Play
         Assert.Equal(clock, BombDisposeTimer.activationTime);
         Assert.False(Active("THREtwoOneGo"));
         Assert.True(Active("PausePanel"));
-        Do("click Resume", "wait 1");
+        Assert.Contains("activity: state 2", Do("click Resume", "wait 1"));
         Assert.True(Active("THREtwoOneGo") && Active("GamePlayPanel"));
         Assert.True(BombDisposeTimer.activationTime < clock);
         Do("click Pause", "click Restart", "wait 0.1");
