@@ -34,7 +34,7 @@ public class GuiController : MonoBehaviour
     public Text txt_playerPosition;
     public Text go_txt_playerPosition;
 
-    public static int rand;
+    public static int totalLaps;
 
     void OnSounds () {
         THREtwoOneGo.SetActive (true);
@@ -144,11 +144,11 @@ public class GuiController : MonoBehaviour
         missionComplete = false;
         isMissionCompleteApear = false;
         PlayerPrefs.SetInt ("missionComplete", 0);
-        // Both modes race 2 laps. LapSystem compares Lnum against rand.
+        // Both modes race 2 laps. LapSystem compares Lnum against totalLaps.
         if (LevelSelection_Script.modeSelection == "FreeStyle") {
-            rand = 2;
+            totalLaps = 2;
         } else if (LevelSelection_Script.modeSelection == "ChampionShip") {
-            rand = 2;
+            totalLaps = 2;
         }
         Debug.Log ("开始游戏");
 

@@ -16,7 +16,7 @@ public class LapSystem : MonoBehaviour
         Lnum = 0;
         PlayerPosition = 0;
         Knockout_Cycle.Counter = 0;
-        Lapcounter.text = GuiController.rand + "";
+        Lapcounter.text = GuiController.totalLaps + "";
     }
 
     void OnTriggerEnter (Collider col) {
@@ -30,8 +30,8 @@ public class LapSystem : MonoBehaviour
         if (LevelSelection_Script.modeSelection == "ChampionShip") {
 
 
-            Debug.Log ("GuiController.rand :" + GuiController.rand + "Lnum :" + Lnum);
-            if (GuiController.rand == Lnum) {
+            Debug.Log ("GuiController.totalLaps :" + GuiController.totalLaps + "Lnum :" + Lnum);
+            if (GuiController.totalLaps == Lnum) {
                 if (col.gameObject.name.Contains ("Player")) {
                     // The code counts 6 crossings per lap. 5*(Lnum-1)+Lnum equals 6*(Lnum-1)+1, so
                     // the player wins only as the first crossing of the final lap. For Lnum 2 that
@@ -60,7 +60,7 @@ public class LapSystem : MonoBehaviour
         }
         //------==模式1自由模式 ==-----
         if (LevelSelection_Script.modeSelection == "FreeStyle") {
-            if (GuiController.rand == Lnum) {
+            if (GuiController.totalLaps == Lnum) {
                 if (col.gameObject.name.Contains ("Player")) {
                 if (Knockout_Cycle.Counter == (5 * (Lnum - 1) + Lnum)) {
                     Debug.Log(Lnum+"成功" );
@@ -92,11 +92,11 @@ public class LapSystem : MonoBehaviour
             GetComponent<Collider> ().enabled = false;
         }
 
-        Lapcounter.text = Lnum + "/" + GuiController.rand + "";
+        Lapcounter.text = Lnum + "/" + GuiController.totalLaps + "";
 
-        // Ends the race as lost once Counter reaches rand*5, which is 10 for 2 laps, without a
+        // Ends the race as lost once Counter reaches totalLaps*5, which is 10 for 2 laps, without a
         // win.
-        if (Knockout_Cycle.Counter >= GuiController.rand * 5  && !GuiController.missionComplete) {
+        if (Knockout_Cycle.Counter >= GuiController.totalLaps * 5  && !GuiController.missionComplete) {
             GuiController.gameOver = true;
                         Debug.Log("来到这里");
 
