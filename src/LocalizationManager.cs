@@ -5,8 +5,8 @@ public class LocalizationManager {
 	
 	private static LocalizationManager _instance;
 	
-	private Dictionary<string, string> dic1 = new Dictionary<string, string>();
-	private Dictionary<string, string> dic2 = new Dictionary<string, string>();
+	private Dictionary<string, string> chineseDic = new Dictionary<string, string>();
+	private Dictionary<string, string> englishDic = new Dictionary<string, string>();
 	
 	private const string chinese = "zh";
 	private const string english = "en";
@@ -28,7 +28,7 @@ public class LocalizationManager {
 			}
 			// Only the first two parts are kept, so "a=b=c" maps a to b.
 			string[] arrStr = kvStr.Split(new char[]{'='});
-			dic1.Add(arrStr[0], arrStr[1]);
+			chineseDic.Add(arrStr[0], arrStr[1]);
 		}
 		
 		TextAsset text1 = Resources.Load<TextAsset>("My/lang/en");
@@ -40,7 +40,7 @@ public class LocalizationManager {
 				continue;
 			}
 			string[] arrStr1 = kvStr1.Split(new char[]{'='});
-			dic2.Add(arrStr1[0], arrStr1[1]);
+			englishDic.Add(arrStr1[0], arrStr1[1]);
 		}
 	}
 	
@@ -79,18 +79,18 @@ public class LocalizationManager {
 	{
 		// Any language other than zh reads from the English table; a missing key returns null.
 		if(language == chinese){
-			if(!dic1.ContainsKey(key)){
+			if(!chineseDic.ContainsKey(key)){
 				return null;
 			}
 			string val = null;
-			dic1.TryGetValue(key,out val);
+			chineseDic.TryGetValue(key,out val);
 			return val;
 		}else{
-			if(!dic2.ContainsKey(key)){
+			if(!englishDic.ContainsKey(key)){
 				return null;
 			}
 			string val = null;
-			dic2.TryGetValue(key,out val);
+			englishDic.TryGetValue(key,out val);
 			return val;
 		}
 	}
