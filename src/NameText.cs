@@ -10,10 +10,10 @@ public class NameText : MonoBehaviour {
     	 // Text is static, so once a name has been entered the stored value no longer equals the
     	 // placeholder and the keyboard stays closed.
     	 PlayerPrefs.SetString("PlayerName",Text);
-       CarSelect();
+       OpenNameKeyboard();
 
     }
-    void CarSelect() 
+    void OpenNameKeyboard() 
     { 
         guiflag = true; 
         if(PlayerPrefs.GetString("PlayerName") == "Enter Your Name") 
