@@ -41,12 +41,10 @@ public class MainMenu_Script : MonoBehaviour
                 Invoke ("PlayButton", 1f);
                 break;
             case "Rate":
-                string url = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID&hl=en";
-                Application.OpenURL (url);
+                Application.OpenURL ("https://play.google.com/store/apps/dev?id=DEVELOPER_ID&hl=en");
                 break;
             case "More":
-                string url1 = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID&hl=en";
-                Application.OpenURL (url1);
+                Application.OpenURL ("https://play.google.com/store/apps/dev?id=DEVELOPER_ID&hl=en");
                 break;
         }
 

@@ -12,7 +12,6 @@ public class MissionComplete : MonoBehaviour
     /// </summary>
     void OnEnable () {
         missionCompleteBonus = 0;
-        int t = (int) BombDisposeTimer.activationTime;
         if (PlayerPrefs.GetInt ("SelectLevel") == 0) {
             missionCompleteBonus = 200;
             PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + missionCompleteBonus + ((int) BombDisposeTimer.activationTime * 10));
